@@ -62,7 +62,8 @@ namespace AmazingMaze {
     }
 
     public virtual void Update(GameTime time) {
-      m_Components.ForEach(component => component.Update(time));
+      // A copy is walked, because an update may add or remove children, as a push does.
+      new List<AmazingComponent>(m_Components).ForEach(component => component.Update(time));
     }
     #endregion
     #endregion

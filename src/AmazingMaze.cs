@@ -2,7 +2,6 @@ using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -53,6 +52,7 @@ namespace AmazingMaze {
       base.Update(gameTime);
     }
     protected override void Draw(GameTime gameTime) {
+      GraphicsDevice.Clear(Color.Black);
       if (m_Screen != null) {
         m_SpriteBatch.Begin();
         m_Screen.Draw(m_SpriteBatch, gameTime);
