@@ -22,9 +22,9 @@ namespace AmazingMaze.Tests {
         AmazingBoard board = Children<AmazingBoard>(screen).Single();
         AmazingInfo info = Children<AmazingInfo>(screen).Single();
         List<AmazingBlock> blocks = Children<AmazingBlock>(board);
-        blocks.Add(info.FreeBlock);
+        Assert.Equal(49, blocks.Count);
 
-        Assert.Equal(49, blocks.Count - 1);
+        blocks.Add(info.FreeBlock);
         Assert.Equal(50, blocks.Select(b => b.Block).Distinct().Count());
         Assert.Equal(24, blocks.Count(b => Children<AmazingTreasure>(b).Count == 1));
         Assert.Equal(24, blocks.Select(b => b.Block.Treasure).OfType<Treasures>().Distinct().Count());

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using Microsoft.Xna.Framework;
 using Xunit;
 
@@ -53,7 +54,7 @@ namespace AmazingMaze.Tests {
         Assert.True(GameHost.Click(MenuButton(game, AmazingMenuButtons.Exit)));
         // Game.Exit asks the run loop to end; this game is shared, so the request is taken back.
         Assert.True(GameHost.Field<bool>(game, "_shouldExit"));
-        typeof(Game).GetField("_shouldExit", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(game, false);
+        typeof(Game).GetField("_shouldExit", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(game, false);
       });
     }
 
