@@ -114,6 +114,11 @@ namespace AmazingMaze
         /// <param name="e">Click EventArgs</param>
         private void cw_Click(object sender, EventArgs e)
         {
+            // During a push the model's free block is already the tile pushed out, while the panel's
+            // block is the tile pushed in, so no turn is taken until the two are the same again.
+            if (m_FreeBlock.Block != m_Board.FreeBlock)
+                return;
+
             // Rotate the free block image
             m_FreeBlock.Rotate((float)Math.PI / 2.0f);
 
@@ -128,6 +133,10 @@ namespace AmazingMaze
         /// <param name="e">Click EventArgs</param>
         private void ccw_Click(object sender, EventArgs e)
         {
+            // As for the clock wise turn, none is taken during a push
+            if (m_FreeBlock.Block != m_Board.FreeBlock)
+                return;
+
             // Rotate the free block image
             m_FreeBlock.Rotate((float)-Math.PI / 2.0f);
 

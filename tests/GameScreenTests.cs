@@ -64,9 +64,13 @@ namespace AmazingMaze.Tests {
         AmazingBlock pushedIn = info.FreeBlock;
         Block[] row = Enumerable.Range(0, 7).Select(x => model.GetBlock(x, 3)).ToArray();
         AmazingRectangle freeBounds = pushedIn.Bounds;
+        Orientations pushedOut = row[6].Orientation;
+        float pushedInRotation = GameHost.Field<float>(pushedIn, "m_Rotation");
 
         Assert.True(GameHost.Click(slot));
         Assert.False(GameHost.Click(slots[0]));
+        // A turn during the push must not turn the pushed-in tile on screen and the pushed-out one in the model.
+        Assert.True(GameHost.Click(Children<AmazingRotateButton>(info)[1]));
         GameHost.Update(screen, 200);
 
         Assert.Same(pushedIn.Block, model.GetBlock(0, 3));
@@ -76,6 +80,8 @@ namespace AmazingMaze.Tests {
         Assert.Same(row[6], model.FreeBlock);
         Assert.Same(row[6], info.FreeBlock.Block);
         Assert.Equal(freeBounds, info.FreeBlock.Bounds);
+        Assert.Equal(pushedOut, model.FreeBlock.Orientation);
+        Assert.Equal(pushedInRotation, GameHost.Field<float>(pushedIn, "m_Rotation"), 3);
 
         List<AmazingBlock> blocks = Children<AmazingBlock>(board);
         Assert.Equal(49, blocks.Count);
