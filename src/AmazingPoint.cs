@@ -29,7 +29,7 @@ namespace AmazingMaze
         /// </summary>
         /// <param name="location">The location of this point</param>
         public AmazingPoint(Point location)
-            : this((float)location.X, (float)location.Y)
+            : this(location.X, location.Y)
         {
         }
 
@@ -66,7 +66,7 @@ namespace AmazingMaze
             // The casts truncate toward zero, so (2.7, -1.5) becomes (2, -1), not a rounded value.
             get { return new Point((int)this.X, (int)this.Y); }
             // Setting an integer location discards any fractional part previously held.
-            set { m_Location = new Vector2((float)value.X, (float)value.Y); }
+            set { m_Location = new Vector2(value.X, value.Y); }
         }
 
         /// <summary>

@@ -18,7 +18,7 @@ namespace AmazingMaze {
       : this(location.X, location.Y, width, height) {
     }
     public AmazingRectangle(Rectangle bounds)
-      : this((float)bounds.X, (float)bounds.Y, (float)bounds.Width, (float)bounds.Height) {
+      : this(bounds.X, bounds.Y, bounds.Width, bounds.Height) {
     }
     public AmazingRectangle(Vector4 bounds)
       : this(bounds.X, bounds.Y, bounds.Z, bounds.W) {
@@ -151,7 +151,7 @@ namespace AmazingMaze {
         return new Rectangle((int)this.X, (int)this.Y, (int)this.Width, (int)this.Height);
       }
       set {
-        m_Bounds = new Vector4((float)value.X, (float)value.Y, (float)value.Width, (float)value.Height);
+        m_Bounds = new Vector4(value.X, value.Y, value.Width, value.Height);
       }
     }
     #endregion
