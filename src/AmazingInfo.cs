@@ -120,7 +120,7 @@ namespace AmazingMaze
                 return;
 
             // Rotate the free block image
-            m_FreeBlock.Rotate((float)Math.PI / 2.0f);
+            m_FreeBlock.Rotate(MathHelper.PiOver2);
 
             // Rotate the free block model
             m_Board.RotateFreeBlock(true);
@@ -138,7 +138,7 @@ namespace AmazingMaze
                 return;
 
             // Rotate the free block image
-            m_FreeBlock.Rotate((float)-Math.PI / 2.0f);
+            m_FreeBlock.Rotate(-MathHelper.PiOver2);
 
             // Rotate the free block model
             m_Board.RotateFreeBlock(false);

@@ -39,10 +39,10 @@ namespace AmazingMaze
             {
                 // A south slot is drawn unrotated; the others turn the same image by quarter
                 // turns, with west falling to the default half turn.
-                case Directions.North: m_Rotation = 3.0f * (float)Math.PI / 2.0f; break;
-                case Directions.East: m_Rotation = (float)Math.PI / 2.0f; break;
+                case Directions.North: m_Rotation = 3.0f * MathHelper.PiOver2; break;
+                case Directions.East: m_Rotation = MathHelper.PiOver2; break;
                 case Directions.South: m_Rotation = 0.0f; break;
-                default: m_Rotation = (float)Math.PI; break;
+                default: m_Rotation = MathHelper.Pi; break;
             }
 
             // Find the origin for centering the rotations
