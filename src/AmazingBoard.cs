@@ -32,10 +32,9 @@ namespace AmazingMaze {
       m_BlockHeight = m_Bounds.Height / board.Size;
       for (int y = 0; y < board.Size; y++) {
         for (int x = 0; x < board.Size; x++) {
-          AmazingRectangle blockBounds = AmazingRectangle.Empty;
           float blockX = m_Bounds.X + x * m_BlockWidth;
           float blockY = m_Bounds.Y + y * m_BlockHeight;
-          blockBounds = new AmazingRectangle(blockX, blockY, m_BlockWidth, m_BlockHeight);
+          AmazingRectangle blockBounds = new AmazingRectangle(blockX, blockY, m_BlockWidth, m_BlockHeight);
 
           AmazingBlock block = new AmazingBlock(blockBounds, content, board.GetBlock(x, y));
           m_Components.Add(block);
@@ -86,9 +85,8 @@ namespace AmazingMaze {
     private void inBlock_AnimationFinish(object sender, EventArgs e) {
       // The handler removes itself first, because AnimationFinish repeats on every idle update.
       m_InBlock.AnimationFinish -= inBlock_AnimationFinish;
-      Block inBlock = m_InBlock.Block;
       // The key is the row and the value is the column, so the value drives X.
-      KeyValuePair<int, int> index = m_Board.IndexOf(inBlock);
+      KeyValuePair<int, int> index = m_Board.IndexOf(m_InBlock.Block);
       float blockX = m_Bounds.X + index.Value * m_BlockWidth;
       float blockY = m_Bounds.Y + index.Key * m_BlockHeight;
       m_InBlock.MoveTo(new AmazingRectangle(blockX, blockY, m_BlockWidth, m_BlockHeight));

@@ -19,14 +19,13 @@ namespace AmazingMaze {
       m_Type = type;
       m_Texture = content.Load<Texture2D>("Menu\\Buttons");
 
-      Rectangle srcRect = new Rectangle(0, (int)m_Type * 200, 600, 200);
+      m_SrcRect = new Rectangle(0, (int)m_Type * 200, 600, 200);
       // The Exit art uses 300x300 cells instead of 600x200, so its pressed frame sits at X 300
       // rather than 600.
       if (m_Type == AmazingMenuButtons.Exit) {
-        srcRect.Width = 300;
-        srcRect.Height = 300;
+        m_SrcRect.Width = 300;
+        m_SrcRect.Height = 300;
       }
-      m_SrcRect = srcRect;
 
       // The inflated bounds grow by 10% and move back by 5% so the centre stays put. For example,
       // a width of 200 becomes 220 and X moves left by 10.
