@@ -68,7 +68,7 @@ namespace AmazingMaze {
       boardBounds.Height -= 2 * slotHeight;
 
       m_Board = new AmazingBoard(boardBounds, content, board);
-      m_Board.BlockOut += board_FreeBlock;
+      m_Board.BlockOut += board_BlockOut;
       m_Components.Add(m_Board);
 
       m_Info = new AmazingInfo(infoBounds, content, board);
@@ -101,7 +101,7 @@ namespace AmazingMaze {
     }
     #endregion
 
-    private void board_FreeBlock(object sender, AmazingBoardEventArgs e) {
+    private void board_BlockOut(object sender, AmazingBoardEventArgs e) {
       e.Block.AnimationFinish += freeBlock_AnimationFinish;
       m_Info.FreeBlock = e.Block;
     }

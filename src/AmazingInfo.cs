@@ -73,16 +73,16 @@ namespace AmazingMaze
             buttonBounds.Y -= buttonBounds.Height;
             buttonBounds.X -= buttonBounds.Width;
 
-            AmazingButton b = new AmazingRotateButton(buttonBounds, content, false);
-            b.Click += new EventHandler(ccw_Click);
-            m_Components.Add(b);
+            AmazingButton ccw = new AmazingRotateButton(buttonBounds, content, false);
+            ccw.Click += new EventHandler(ccw_Click);
+            m_Components.Add(ccw);
 
             // Setup the clock wise rotation button
             buttonBounds.X += buttonBounds.Width * 5.0f;
 
-            AmazingButton h = new AmazingRotateButton(buttonBounds, content, true);
-            h.Click += new EventHandler(cw_Click);
-            m_Components.Add(h);
+            AmazingButton cw = new AmazingRotateButton(buttonBounds, content, true);
+            cw.Click += new EventHandler(cw_Click);
+            m_Components.Add(cw);
         }
 
         /// <summary>

@@ -11,9 +11,9 @@ namespace AmazingMaze {
       m_Texture = content.Load<Texture2D>("Game\\Board\\Treasures");
       // The treasure sheet has 6 cells of 200 per row. For example, treasure 8 is at column 2, row
       // 1.
-      int index = (int)treasure % 6;
-      int offset = (int)treasure / 6;
-      m_SrcRect = new Rectangle(index * 200, offset * 200, 200, 200);
+      int column = (int)treasure % 6;
+      int row = (int)treasure / 6;
+      m_SrcRect = new Rectangle(column * 200, row * 200, 200, 200);
     }
     #endregion
   }
